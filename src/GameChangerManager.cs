@@ -153,13 +153,12 @@ public class GameChangerManager : MonoBehaviour {
             case 7: break;
             case 8: break;
             case 9: break;
-            // A move of (0, 1) or (1, 0) halves to 0, so cases 10, 11 and 12 do not move.
-            case 10: moving_hold_zone(0, 1);break;
-            case 11: moving_hold_zone(0,-1);break;
-            case 12: moving_hold_zone(1,0);break;
+            case 10: moving_hold_zone(0, 2);break;
+            case 11: moving_hold_zone(0,-2);break;
+            case 12: moving_hold_zone(2,0);break;
             case 13: moving_hold_zone(-2,0);break;
             case 14: moving_tap_zone(2, 0);break;
-            case 15: moving_tap_zone(-1, 0);break;
+            case 15: moving_tap_zone(-2, 0);break;
             case 16: moving_tap_zone(0, 2);break;
             case 17: moving_tap_zone(0, -2);break;
             
