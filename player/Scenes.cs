@@ -32,6 +32,13 @@ static class Scenes {
 		return script;
 	}
 
+	/// <summary>An object that draws a sprite, with its script.</summary>
+	static T Drawn<T> (string name) where T : MonoBehaviour, new() {
+		GameObject o = Make(name);
+		o.AddComponent<SpriteRenderer>();
+		return Script<T>(o);
+	}
+
 	static Button Buttons (GameObject o) {
 		return o.AddComponent<Button>();
 	}
@@ -59,19 +66,14 @@ static class Scenes {
 	static void Splash () {
 		Common();
 		Make("GlobalVariables").AddComponent<GlobalVariables>();
-		GameObject splash = Make("splash");
-		splash.AddComponent<SpriteRenderer>();
-		splash.AddComponent<Animator>().enabled = false;
-		Script<slpachscreen>(splash);
+		Drawn<slpachscreen>("splash").gameObject.AddComponent<Animator>().enabled = false;
 		GameObject camera = Make("camera");
 		camera.AddComponent<getSplashCamera>().cam = camera.AddComponent<Camera>();
 	}
 
 	static void Menu () {
 		Common();
-		GameObject selection = Make("menu selection");
-		selection.AddComponent<SpriteRenderer>();
-		menuSelection menu = Script<menuSelection>(selection);
+		menuSelection menu = Drawn<menuSelection>("menu selection");
 		menu.playtext = Label("playtext", "PLAY").gameObject;
 		menu.statstext = Label("statstext", "STATS").gameObject;
 		menu.quittext = Label("quittext", "QUIT").gameObject;
@@ -144,29 +146,17 @@ static class Scenes {
 			rect.anchoredPosition = new Vector2(noTap == p1noTap ? -300 : 300, -30);
 			rect.sizeDelta = new Vector2(120, 350);
 		}
-		GameObject j1 = Make("J1");
-		j1.AddComponent<SpriteRenderer>();
-		Script<changeSprite>(j1).movestats = bar;
-		GameObject j2 = Make("J2");
-		j2.AddComponent<SpriteRenderer>();
-		Script<changeSpriteJ2>(j2).movestats = bar;
+		Drawn<changeSprite>("J1").movestats = bar;
+		Drawn<changeSpriteJ2>("J2").movestats = bar;
 		GameObject camera = Make("camera");
 		getcamera zoom = camera.AddComponent<getcamera>();
 		zoom.cam = camera.AddComponent<Camera>();
 		zoom.cam.orthographicSize = 104;
 		zoom.movestats = bar;
-		GameObject overlay = Make("infos");
-		overlay.AddComponent<SpriteRenderer>();
-		Script<infos>(overlay).movestats = bar;
-		GameObject ready1 = Make("isj1rdy");
-		ready1.AddComponent<SpriteRenderer>();
-		Script<isj1rdy>(ready1).movestats = bar;
-		GameObject ready2 = Make("isj2rdy");
-		ready2.AddComponent<SpriteRenderer>();
-		Script<isj2rdy>(ready2).movestats = bar;
-		GameObject icon = Make("game changer");
-		icon.AddComponent<SpriteRenderer>();
-		GameChangerManager changer = Script<GameChangerManager>(icon);
+		Drawn<infos>("infos").movestats = bar;
+		Drawn<isj1rdy>("isj1rdy").movestats = bar;
+		Drawn<isj2rdy>("isj2rdy").movestats = bar;
+		GameChangerManager changer = Drawn<GameChangerManager>("game changer");
 		changer.BoutonP1tap = p1tap;
 		changer.BoutonP2tap = p2tap;
 		changer.BoutonP1hold = p1hold;
@@ -178,7 +168,7 @@ static class Scenes {
 		changer.winbar = winbar;
 		changer.Camera = camera;
 		changer.timer = Label("timer", "");
-		Buttons(icon).onClick += changer.random_game_changer_selection_os;
+		Buttons(changer.gameObject).onClick += changer.random_game_changer_selection_os;
 		Music();
 	}
 }
