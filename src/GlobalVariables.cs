@@ -49,9 +49,10 @@ public class GlobalVariables : MonoBehaviour
 		}
 		else if (variables != this)
 		{
-			// Any later copy is removed, but Load below still runs for it and re-reads the file
-			// into the statics.
+			// Any later copy is removed and leaves before Load, so it does not re-read the file
+			// over the statics.
 			Destroy (gameObject);
+			return;
 		}
 		Load();
 	}

@@ -5,6 +5,7 @@ public class changeSprite : MonoBehaviour {
 
 	public SpriteRenderer J1Sprite;
 	public Vector3 J1pos;
+	public Vector3 J1posini;
 	public move movestats;
 	public Sprite J1wait;
 	public Sprite J1rdy;
@@ -22,6 +23,7 @@ public class changeSprite : MonoBehaviour {
 	void Start () {
 		J1Sprite = GetComponent<SpriteRenderer>();
 		J1pos = transform.position;
+		J1posini = transform.position;
 	}
 
 	// Update is called once per frame
@@ -77,8 +79,8 @@ public class changeSprite : MonoBehaviour {
 
 
 			if (movestats.J1clic && tikle) {
-				J1pos.x = 0;
-				J1pos.y = 0;
+				J1pos.x = J1posini.x;
+				J1pos.y = J1posini.y;
 
 				transform.position = J1pos;
 				movestats.J1clic = false;

@@ -4,6 +4,7 @@ public class changeSpriteJ2 : MonoBehaviour {
 
 	public SpriteRenderer J2Sprite;
 	public Vector3 J2pos;
+	public Vector3 J2posini;
 	public move movestats;
 	public Sprite J2wait;
 	public Sprite J2rdy;
@@ -21,6 +22,7 @@ public class changeSpriteJ2 : MonoBehaviour {
 	void Start () {
 		J2Sprite = GetComponent<SpriteRenderer>();
 		J2pos = transform.position;
+		J2posini = transform.position;
 	}
 
 	// Update is called once per frame
@@ -60,8 +62,8 @@ public class changeSpriteJ2 : MonoBehaviour {
 
 
 
-			// Clicks alternate between a random jitter of up to 5 units and a reset to x and y of
-			// 0.
+			// Clicks alternate between a random jitter of up to 5 units and a reset to the start
+			// position.
 			if (movestats.J2clic && !tikle) {
 				J2pos.x += Random.value * 5;
 				J2pos.x -= Random.value * 5;
@@ -76,8 +78,8 @@ public class changeSpriteJ2 : MonoBehaviour {
 
 
 			if (movestats.J2clic && tikle) {
-				J2pos.x = 0;
-				J2pos.y = 0;
+				J2pos.x = J2posini.x;
+				J2pos.y = J2posini.y;
 
 				transform.position = J2pos;
 				movestats.J2clic = false;

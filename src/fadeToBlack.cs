@@ -43,7 +43,7 @@ public class fadeToBlack : MonoBehaviour {
 		return(fadeSpeed);
 	}
 
-	void OnlevelWasLoaded () {
+	void OnLevelWasLoaded () {
 		beginFade (-1);
 	}
 }

@@ -52,16 +52,16 @@ public class infos : MonoBehaviour {
 		if (movestats.infos == 3) {
 			infoSprite.sprite = un;
 		}
-		// Win sprites follow gamephase, not infos, and are applied after the countdown checks so
-		// they take precedence.
+		if (movestats.infos == 6) {
+			infoSprite.sprite = tap;
+		}
+		// Win sprites follow gamephase, not infos, and are applied after the countdown and tap
+		// checks so they take precedence.
 		if (movestats.gamephase == 4) {
 			infoSprite.sprite = j2win;
 		}
 		if (movestats.gamephase == 5) {
 			infoSprite.sprite = j1win;
-		}
-		if (movestats.infos == 6) {
-			infoSprite.sprite = tap;
 		}
 	}
 }

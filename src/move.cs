@@ -43,9 +43,10 @@ public class move : MonoBehaviour {
 
 	 void Update () {
 
-		// Counts every frame, but it is reset when the duel starts, so at the win screen it holds
-		// that duel's length.
-		dueltime += Time.deltaTime;
+		// Counts only while the duel is on, and it is reset when the duel starts, so at the win
+		// screen it holds that duel's length.
+		if (gamephase == 3)
+			dueltime += Time.deltaTime;
 		if (isP1pressed || isP2pressed)
 		{
 			// Runs every frame while a button is held, so hold modes push once per frame rather
@@ -104,9 +105,10 @@ public class move : MonoBehaviour {
 		if(gamephase == 4 || gamephase == 5)
 		{
 			// Hides the zones and waits 0.3 s before a tap may leave. This keeps the winning tap
-			// from also closing the result screen.
+			// from also closing the result screen. The zones hide even when the start timer still
+			// runs or has just ended.
+			PRESSZONES.SetActive(false);
 			if (countdown == false && Coroutine == false){
-				PRESSZONES.SetActive(false);
 				StartCoroutine(wait(0.3f));
 			}
 			if (countdown == true && Input.GetMouseButtonDown(0))

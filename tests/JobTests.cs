@@ -138,6 +138,13 @@ public class JobTests {
 			Assert.Equal("at (0, 0), camera 104 rotation 0", screen["camera"]);
 			Assert.Null(screen["BoutonP2tap"]);
 		}
+		// A win while the duel's 0.5 s start timer still runs.
+		using (Game game = new Game()) {
+			Screen screen = game.Type(Game.Menu + "\nclick play\nwait 1\ntap 100 300\ntap 1000 300\nwait 3.1" + P1WinsTheDuel).Show();
+			Assert.Equal("at (0, 0), sprite j1win", screen["infos"]);
+			Assert.Null(screen["BoutonP1tap"]);
+			Assert.Null(game.Type("wait 0.6").Show()["BoutonP1tap"]);
+		}
 	}
 
 	[Fact]
@@ -154,9 +161,9 @@ public class JobTests {
 			Assert.Equal(15f, game.Saved.GetProperty("MaxTimeForaDuel").GetSingle());
 		}
 		using (Game game = new Game(new { AddCounter = 5, ADS = false, MaxTimeForaDuel = 0.5f })) {
-			Assert.Equal("menu", game.Type(Game.Duel + P1WinsTheDuel + "\nwait 0.5\ntap 600 300\nwait 1").Show().scene);
+			Assert.Equal("menu", game.Type(Game.Duel + P1WinsTheDuel + "\nwait 3\ntap 600 300\nwait 1").Show().scene);
 			Assert.Equal(5, game.Saved.GetProperty("AddCounter").GetInt32());
-			Assert.InRange(game.Saved.GetProperty("MaxTimeForaDuel").GetSingle(), 1f, 2f);
+			Assert.InRange(game.Saved.GetProperty("MaxTimeForaDuel").GetSingle(), 0.9f, 1f);
 		}
 	}
 
