@@ -1,4 +1,4 @@
-// Tests of the rules that the jobs rest on, each through the player.
+// Tests of the rules that the features rest on, each through the player.
 using System.Collections.Generic;
 using Xunit;
 

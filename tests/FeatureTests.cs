@@ -1,8 +1,8 @@
-// One test a job, each through the player as a person plays it.
+// One test for each feature of the game, each through the player as a person plays it.
 using System.Linq;
 using Xunit;
 
-public class JobTests {
+public class FeatureTests {
 
 	const string P1WinsTheDuel = "\nclick BoutonP1tap\nclick BoutonP1tap\nclick BoutonP1tap\nclick BoutonP1tap";
 
